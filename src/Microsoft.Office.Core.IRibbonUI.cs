@@ -3,7 +3,6 @@ namespace Microsoft.Office.Core {
     using System.Runtime.CompilerServices;
     
     
-    [TypeIdentifierAttribute()]
     [GuidAttribute("000C03A7-0000-0000-C000-000000000046")]
     [ComImportAttribute()]
     public interface IRibbonUI {

@@ -3,7 +3,6 @@ namespace Microsoft.Office.Interop.Word {
     using System.Runtime.CompilerServices;
     
     
-    [TypeIdentifierAttribute()]
     [GuidAttribute("3834F60F-EE8C-455D-A441-D766675D6D3B")]
     [ComImportAttribute()]
     public interface Bibliography {

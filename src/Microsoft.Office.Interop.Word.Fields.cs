@@ -6,7 +6,6 @@ namespace Microsoft.Office.Interop.Word {
     using System.Collections;
     
     
-    [TypeIdentifierAttribute()]
     [GuidAttribute("00020930-0000-0000-C000-000000000046")]
     [ComImportAttribute()]
     [DefaultMemberAttribute("Item")]

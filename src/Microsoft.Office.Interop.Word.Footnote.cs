@@ -4,7 +4,6 @@ namespace Microsoft.Office.Interop.Word {
     using System.Runtime.CompilerServices;
     
     
-    [TypeIdentifierAttribute()]
     [GuidAttribute("0002093F-0000-0000-C000-000000000046")]
     [ComImportAttribute()]
     public interface Footnote {

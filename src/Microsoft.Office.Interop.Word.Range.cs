@@ -5,7 +5,6 @@ namespace Microsoft.Office.Interop.Word {
     using System.Runtime.CompilerServices;
     
     
-    [TypeIdentifierAttribute()]
     [GuidAttribute("0002095E-0000-0000-C000-000000000046")]
     [ComImportAttribute()]
     [DefaultMemberAttribute("Text")]

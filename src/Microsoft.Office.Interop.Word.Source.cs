@@ -3,7 +3,6 @@ namespace Microsoft.Office.Interop.Word {
     using System.Runtime.CompilerServices;
     
     
-    [TypeIdentifierAttribute()]
     [GuidAttribute("4A6AE865-199D-4EA3-9F6B-125BD9C40EDF")]
     [ComImportAttribute()]
     public interface Source {

@@ -6,7 +6,6 @@ namespace Microsoft.Office.Interop.Word {
     using System.Collections;
     
     
-    [TypeIdentifierAttribute()]
     [GuidAttribute("FA02A26B-6550-45C5-B6F0-80E757CD3482")]
     [ComImportAttribute()]
     [DefaultMemberAttribute("Item")]

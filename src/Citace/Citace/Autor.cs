@@ -1,0 +1,8 @@
+namespace Citace
+{
+    public class Autor
+    {
+        public string jmeno = "";
+        public string prijmeni = "";
+    }
+}

@@ -1,0 +1,9 @@
+namespace Citace
+{
+    public class Citat
+    {
+        public string text = "";
+        public string strana = "";
+        public Dokument dokument;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Microsoft.Office.Interop.Word {
+    using System.Runtime.InteropServices;
+    
+    
+    public enum WdUnits {
+        
+        wdCharacter = 1,
+    }
+}
