@@ -139,7 +139,7 @@ namespace Citace
                     ss.nactiStylyZeSettings();
 
                     //vkládání citací jako poznámek pod čarou
-                    if ( System.Text.RegularExpressions.Regex.Match( ss.urlStylu( Properties.Settings.Default.vybranyStyl ), "^.+-poznamky-.*citacepro$" ).Success )
+                    if ( System.Text.RegularExpressions.Regex.Match( ss.urlStylu( Properties.Settings.Default.vybranyStyl ), "^.+-poznamky-.*lantenia$" ).Success )
                     {
                         selection = Globals.ThisAddIn.Application.ActiveDocument.Footnotes.Add( selection, Type.Missing, "" ).Range;
                     }

@@ -112,7 +112,7 @@ namespace Citace
                     range.Font.Italic = 1;
                     Range range1 = range;
                     object unit = WdUnits.wdCharacter;
-                    object count = range.End;
+                    object count = range.End - range.Start;
                     range1.MoveStart(ref unit, ref count);
 
                     //Pokud se pouziva poznamkovy pod carou, presune text do poznamky pod carou
