@@ -35,6 +35,7 @@ namespace Word
             Controls.Add(Strip);
             TextBox.TextChanged += (s, e) => TakeEdit();
             TextBox.SelectionChanged += (s, e) => { if (!updating) TakeSelection(); };
+            ShowDocument();
 
             XElement ui = XElement.Parse((string)Call("GetCustomUI", "Microsoft.Word.Document"));
             foreach (XElement element in ui.Descendants())

@@ -70,7 +70,6 @@ namespace Citace.Tests
             Ribbon = (Ribbon1)Prostredi.Host.Ribbon();
             Window = new RibbonWindow(Prostredi.Host.Application, Ribbon);
             Window.Show();
-            Window.TextBox.Select(kurzor, 0);
         }
 
         public string Text => Dokument.Main.Text.ToString();
