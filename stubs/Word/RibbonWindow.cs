@@ -175,7 +175,8 @@ namespace Word
                 lines.Add("[" + (i + 1) + "] " + document.FootnoteList[i].Story.Text);
             foreach (WordSource source in document.Bib.SourceList)
                 lines.Add("Source " + source.Tag + ": " + source["Title"] + " (" + source["Year"] + ") " +
-                    string.Join("; ", source.Xml.GetElementsByTagName("Person", WordBibliography.Ns).Cast<System.Xml.XmlElement>().Select(p => p.InnerText)));
+                    string.Join("; ", source.Xml.GetElementsByTagName("Person", WordBibliography.Ns).Cast<System.Xml.XmlElement>()
+                        .Select(p => p["Last", WordBibliography.Ns]?.InnerText + ", " + p["First", WordBibliography.Ns]?.InnerText)));
             lines.Add("BibliographyStyle: " + document.Bib.BibliographyStyle);
             info.Text = string.Join(Environment.NewLine, lines);
         }
