@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -48,9 +49,16 @@ namespace Citace
 			this.zvoleneStylyDataTable.Columns.Add("Vybrané styly", typeof(string));
 
 			XmlDocument xmldoc = new XmlDocument();
-			xmldoc.Load("https://www.stylecatalog.example/styly.xml");
+			try
+			{
+				xmldoc.Load("https://www.stylecatalog.example/styly.xml");
+			}
+			catch (WebException)
+			{
+				MessageBox.Show("Seznam stylů se nepodařilo načíst.\nZkontrolujte, prosím, připojení počítače k internetu a nastavení brány firewall.", "Není dostupné internetové připojení", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 
-			XmlNodeList nodes = xmldoc.DocumentElement.SelectNodes("/citacecom/styly/styl");
+			XmlNodeList nodes = xmldoc.SelectNodes("/citacecom/styly/styl");
 			styly = new Styl[nodes.Count];
 
 			int i = 0;

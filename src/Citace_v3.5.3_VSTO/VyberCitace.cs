@@ -156,6 +156,7 @@ namespace Citace
                             f.Delete();
                             Globals.ThisAddIn.Application.ActiveDocument.Fields.Add( selection, Microsoft.Office.Interop.Word.WdFieldType.wdFieldEmpty, stareKody + @" \m " + citace.kod, false );
                             insertIntoCitation = true;
+                            break;
                         }
                     }
 

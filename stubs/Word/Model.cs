@@ -319,7 +319,12 @@ namespace Word
             this.bibliography = bibliography;
         }
 
-        public IEnumerator GetEnumerator() => bibliography.SourceList.ToList().GetEnumerator();
+        /// <summary>Live, as Word's own collections are: it walks the list by position, so deleting the current source moves the next one into its place.</summary>
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < bibliography.SourceList.Count; i++)
+                yield return bibliography.SourceList[i];
+        }
 
         public void Add(string Data)
         {

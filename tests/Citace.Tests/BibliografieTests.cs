@@ -10,7 +10,7 @@ namespace Citace.Tests
     public class BibliografieTests
     {
         /// <summary>The documents' sources in the bibliography, and a CITATION field for each of the cited ones.</summary>
-        private static void Vloz(Okno okno, string[] citovane, params string[] necitovane)
+        private static SeznamCitaci Vloz(Okno okno, string[] citovane, params string[] necitovane)
         {
             SeznamCitaci seznam = new SeznamCitaci();
             seznam.nacteniCitaci(Prostredi.Kod);
@@ -18,9 +18,12 @@ namespace Citace.Tests
                 okno.Dokument.Bibliography.Sources.Add(seznam.findByKod(kod).source());
             foreach (string kod in citovane)
                 okno.Dokument.Fields.Add(new WordRange(okno.Dokument.Main, okno.Text.Length, okno.Text.Length), WdFieldType.wdFieldCitation, kod, false);
+            return seznam;
         }
 
-        private static string Rok(Okno okno, string tag) => okno.Dokument.Bib.SourceList.Single(s => s.Tag == tag)["Year"];
+        private static string Pole(Okno okno, string tag, string pole) => okno.Dokument.Bib.SourceList.Single(s => s.Tag == tag)[pole];
+
+        private static string Rok(Okno okno, string tag) => Pole(okno, tag, "Year");
 
         [Fact]
         public void UpdateRemovesUncitedSourcesAndWithCsnIso690SuffixesTheYearsOfOneAuthor()
@@ -51,18 +54,37 @@ namespace Citace.Tests
             {
                 using (Okno okno = new Okno())
                 {
-                    Vloz(okno, new[] { "kniha1" });
+                    Vloz(okno, new[] { "kniha1", "kapitola1" });
                     File.WriteAllText(Prostredi.Ucet, puvodni
                         .Replace("<nazev>Základy citování</nazev>", "<nazev>Základy citace</nazev>")
-                        .Replace("<datum_vydani>2020</datum_vydani>\n      <misto_vydani>Praha", "<datum_vydani>2021</datum_vydani>\n      <misto_vydani>Praha"));
+                        .Replace("<datum_vydani>2020</datum_vydani>\n      <misto_vydani>Praha", "<datum_vydani>2021</datum_vydani>\n      <misto_vydani>Praha")
+                        .Replace("<prijmeni>Novák</prijmeni>", "<prijmeni>Nováková</prijmeni>")
+                        .Replace("<prijmeni>Svoboda</prijmeni>", "<prijmeni>Svobodová</prijmeni>"));
                     okno.Klik("synchronizaceButton");
-                    Assert.Equal("Základy citace: praktická příručka", okno.Dokument.Bib.SourceList.Single()["Title"]);
+                    Assert.Equal("Základy citace: praktická příručka", Pole(okno, "kniha1", "Title"));
                     Assert.Equal("2021", Rok(okno, "kniha1"));
+                    // a work and a part of a work with a single author
+                    Assert.Equal("Nováková", Pole(okno, "kniha1", "Author/b:Author/b:NameList/b:Person/b:Last"));
+                    Assert.Equal("Svobodová", Pole(okno, "kapitola1", "Author/b:Author/b:NameList/b:Person/b:Last"));
                 }
             }
             finally
             {
                 File.WriteAllText(Prostredi.Ucet, puvodni);
+            }
+        }
+
+        [Fact]
+        public void SynchronisationRemovesEachUncitedSourceAndUpdatesTheOthers()
+        {
+            using (Okno okno = new Okno())
+            {
+                SeznamCitaci seznam = Vloz(okno, new[] { "kniha1" }, "kniha2", "sbornik1", "kapitola1");
+                okno.Dokument.Bib.SourceList.Reverse(); // the uncited ones first
+                okno.Dokument.Bib.SourceList.Single(s => s.Tag == "kniha1")["Title"] = "Starý název";
+                seznam.synchronizaceCitaci();
+                Assert.Equal("kniha1", okno.Dokument.Bib.SourceList.Single().Tag);
+                Assert.Equal("Základy citování: praktická příručka", Pole(okno, "kniha1", "Title"));
             }
         }
     }

@@ -59,6 +59,29 @@ namespace Citace.Tests
         }
 
         [Fact]
+        public void MoreStylesOpensWithAWarningWhenTheCatalogueCannotBeLoaded()
+        {
+            string katalog = Path.Combine(Prostredi.Data, "styly.xml");
+            File.Move(katalog, katalog + ".pryc");
+            try
+            {
+                using (Okno okno = new Okno())
+                {
+                    Assert.Equal(new[] { "Není dostupné internetové připojení" }, okno.Klik("stylDropDown", 3, form =>
+                    {
+                        Assert.Equal(0, form.Radku());
+                        Assert.Equal(3, form.Radku("zvoleneStyly"));
+                        form.Stiskni("hotovoButton");
+                    }));
+                }
+            }
+            finally
+            {
+                File.Move(katalog + ".pryc", katalog);
+            }
+        }
+
+        [Fact]
         public void TheThirtyFirstStyleIsRefused()
         {
             using (Okno okno = new Okno())

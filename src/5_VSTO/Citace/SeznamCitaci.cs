@@ -1,6 +1,7 @@
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -308,7 +309,7 @@ namespace Citace
                             }
 
                             // Zrušení citací, které jsou v dokumentu pouze uloženy a pro správné načtení je nutné provést refresh
-                            foreach (Source source in Globals.ThisAddIn.Application.ActiveDocument.Bibliography.Sources)
+                            foreach (Source source in Globals.ThisAddIn.Application.ActiveDocument.Bibliography.Sources.Cast<Source>().ToList())
                                 if (!source.Cited)
                                     source.Delete();
 
@@ -328,22 +329,22 @@ namespace Citace
         /// </summary>
         public void synchronizaceCitaci()
         {
-            foreach (Source source in Globals.ThisAddIn.Application.ActiveDocument.Bibliography.Sources)
+            foreach (Source source in Globals.ThisAddIn.Application.ActiveDocument.Bibliography.Sources.Cast<Source>().ToList())
             {
                 Dokument citace = findByKod(source.Tag);
                 if (citace != null)
                 {
                     if (citace.celek == null)
                     {
-                        if (citace.autori.Count > 1)
+                        if (citace.autori.Count > 0)
                             aktualizujPole(source, "Author/" + (citace.druh == 22 ? "b:Inventor" : "b:Author") + "/b:NameList", autoriRetezec(citace.autori));
                         if (citace.korporace != null && citace.korporace != "")
                             aktualizujPole(source, "Author/" + (citace.druh == 22 ? "b:Inventor" : "b:Author") + "/b:Corporate", citace.korporace);
-                        if (citace.editori.Count > 1)
+                        if (citace.editori.Count > 0)
                             aktualizujPole(source, "Author/b:Editor/b:NameList", autoriRetezec(citace.editori));
-                        if (citace.prekladatele.Count > 1)
+                        if (citace.prekladatele.Count > 0)
                             aktualizujPole(source, "Author/b:Translator/b:NameList", autoriRetezec(citace.prekladatele));
-                        if (citace.ilustratori.Count > 1)
+                        if (citace.ilustratori.Count > 0)
                             aktualizujPole(source, "Author/b:Illustrator/b:NameList", autoriRetezec(citace.ilustratori));
                         aktualizujPole(source, "ISBN", citace.isbn);
                         aktualizujPole(source, "ISSN", citace.issn);
@@ -397,11 +398,11 @@ namespace Citace
                     }
                     else
                     {
-                        if (citace.autori.Count > 1)
+                        if (citace.autori.Count > 0)
                             aktualizujPole(source, ("Author/" + (citace.druh == 22 ? "b:Inventor" : "b:Author") + "/b:NameList"), autoriRetezec(citace.autori));
                         if (citace.korporace != null && citace.korporace != "")
                             aktualizujPole(source, ("Author/" + (citace.druh == 22 ? "b:Inventor" : "b:Author") + "/b:Corporate"), citace.korporace);
-                        if (citace.editori.Count > 1)
+                        if (citace.editori.Count > 0)
                             aktualizujPole(source, "Author/b:Editor/b:NameList", autoriRetezec(citace.editori));
 
                         List<Autor> auCeku = new List<Autor>();

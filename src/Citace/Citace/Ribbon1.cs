@@ -4,6 +4,7 @@ using Microsoft.Office.Interop.Word;
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -110,7 +111,7 @@ namespace Citace
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            foreach (Source source in Globals.ThisAddIn.Application.ActiveDocument.Bibliography.Sources)
+            foreach (Source source in Globals.ThisAddIn.Application.ActiveDocument.Bibliography.Sources.Cast<Source>().ToList())
             {
                 if (!source.Cited)
                 {

@@ -143,7 +143,7 @@ namespace Citace
                             false);
                     }
 
-                    new TestPripojeni().logovani("uzivatel=" + Properties.Settings.Default.kodUzivatele1 + "&akce=Vlozeni citatu&citat=" + citat.text);
+                    new TestPripojeni().logovani("uzivatel=" + Properties.Settings.Default.kodUzivatele1 + "&akce=Vlozeni citatu&citat=" + WebUtility.UrlEncode(citat.text));
                     Close();
                 }
             }

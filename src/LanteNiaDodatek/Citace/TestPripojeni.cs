@@ -165,7 +165,7 @@ namespace Citace
 			if (Properties.Settings.Default.aktualniVerze != "")
 				try
 				{
-					return Convert.ToInt16(Properties.Settings.Default.aktualniVerze.Replace(".","")) > getVerzeCislo();
+					return new Version(Properties.Settings.Default.aktualniVerze) > new Version(verze);
 				}
 				catch (Exception ex)
 				{
@@ -180,7 +180,7 @@ namespace Citace
 			if (Properties.Settings.Default.aktualniVerze != "")
 				try
 				{
-					if (Convert.ToInt16(Properties.Settings.Default.aktualniVerze.Replace(".", "")) > getVerzeCislo())
+					if (new Version(Properties.Settings.Default.aktualniVerze) > new Version(verze))
 						ve = "(nová verze " + Properties.Settings.Default.aktualniVerze + " je k dispozici)";
 					else
 						ve = "(aktuální verze)";
