@@ -103,7 +103,7 @@ namespace Citace
 			this.retezec.Select();
 		}
 
-		private void textBoxRetezec_TextChanged(object sender, KeyEventArgs e)
+		private void retezec_KeyUp(object sender, KeyEventArgs e)
 		{
 			Int32 index = -1;
 			if (dataGridView1.SelectedRows.Count > 0)
@@ -352,7 +352,7 @@ namespace Citace
 			this.retezec.Name = "retezec";
 			this.retezec.Size = new System.Drawing.Size(187, 20);
 			this.retezec.TabIndex = 2;
-			this.retezec.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxRetezec_TextChanged);
+			this.retezec.KeyUp += new System.Windows.Forms.KeyEventHandler(this.retezec_KeyUp);
 			// 
 			// pridat
 			// 

@@ -24,8 +24,8 @@ namespace Citace
         public string isbn = "";
 		public string issn = "";
 		public string doi = "";
-		public string jinyIdenfifikator = "";
-		public string jinyIdenfifikatorCelku = "";
+		public string jinyIdentifikator = "";
+		public string jinyIdentifikatorCelku = "";
 		public string strany = "";
         public string pocetStran = "";
 		public string citace = "";
@@ -61,7 +61,7 @@ namespace Citace
         public string sbirka = "";
         public string castka = "";
         public string datumAktualizace = "";
-        public string frekcenceVydavani = "";
+        public string frekvenceVydavani = "";
 		public Dokument celek;
         public List<Citat> citaty = new List<Citat>();
 
@@ -72,7 +72,7 @@ namespace Citace
 
         //vraci tag v busines source formatu
         public string getDruh() {
-            string druh = new string[] { "", "Book", "BookSection", "Misc", "JournalArticle", 
+            string tag = new string[] { "", "Book", "BookSection", "Misc", "JournalArticle", 
                 "Report",
 				"Book", "BookSection", "Misc", "JournalArticle" , "Report",
                 "InternetSite", "DocumentFromInternetSite",
@@ -81,15 +81,15 @@ namespace Citace
                 "Book", "Patent", "Misc", "Case", "Misc", "ConferenceProceedings",
                 "Misc", "Misc", "Misc"
             }[this.druh];
-            if (druh == "")
-                druh = "Book";
-            return druh;
+            if (tag == "")
+                tag = "Book";
+            return tag;
         }
 
         //vraci druh v cestine
         public string getDruhCesky()
         {
-            string tag = new string[] {
+            string druhCesky = new string[] {
                 "", "Kniha", "Část knihy", "Periodikum", "Článek", "Akademická práce",
                 "El. kniha", "Část el. knihy", "El. periodikum", "El. článek", "El. akademická práce",
                 "Web", "Webová stránka",
@@ -99,9 +99,9 @@ namespace Citace
 				"Ročník", "Číslo", "Článek"
 
             }[druh];
-            if (tag == "")
-                tag = "Neznámý";
-            return tag;
+            if (druhCesky == "")
+                druhCesky = "Neznámý";
+            return druhCesky;
         }
 
         //vraci nazev a podnazev dohromady
@@ -147,13 +147,13 @@ namespace Citace
         }
 
         //vraci jiny identifikátor celku
-        public string jinyIdenfifikatorCelek()
+        public string jinyIdentifikatorCelek()
         {
             string jiny = "";
-            if (jinyIdenfifikator != null && jinyIdenfifikator != "")
-                jiny += (jiny == "" ? "" : ". ") + jinyIdenfifikator;
-            if (celek != null && celek.jinyIdenfifikator != null && celek.jinyIdenfifikator != "")
-                jiny += (jiny == "" ? "" : ". ") + celek.jinyIdenfifikator;
+            if (jinyIdentifikator != null && jinyIdentifikator != "")
+                jiny += (jiny == "" ? "" : ". ") + jinyIdentifikator;
+            if (celek != null && celek.jinyIdentifikator != null && celek.jinyIdentifikator != "")
+                jiny += (jiny == "" ? "" : ". ") + celek.jinyIdentifikator;
 
             return jiny;
         }
@@ -176,7 +176,7 @@ namespace Citace
 
                 result += "<b:ISBN>" + specialniZnaky(isbn) + "</b:ISBN>" +
                      "<b:ISSN>" + specialniZnaky(issn) + "</b:ISSN>" +
-                     "<b:ExtraIdentifier>" + specialniZnaky(jinyIdenfifikator) + "</b:ExtraIdentifier>";
+                     "<b:ExtraIdentifier>" + specialniZnaky(jinyIdentifikator) + "</b:ExtraIdentifier>";
 
                 if (druh == 21) // mapa
                     result += "<b:Scale>" + specialniZnaky(meritko) + "</b:Scale>";
@@ -222,17 +222,17 @@ namespace Citace
                     "<b:CollectionTitle>" + specialniZnaky(celyNazevEdice()) + "</b:CollectionTitle>" +
                     "<b:CollectionNumber>" + specialniZnaky(svazekEdice) + "</b:CollectionNumber>" +
                     "<b:NumberOfPages>" + specialniZnaky(pocetStran) + "</b:NumberOfPages>" +
-                    (frekcenceVydavani != "" ? "<b:Frequency>" + specialniZnaky(frekcenceVydavani) + "</b:Frequency>" : "");
+                    (frekvenceVydavani != "" ? "<b:Frequency>" + specialniZnaky(frekvenceVydavani) + "</b:Frequency>" : "");
             }
             else
             {
                 result += "<b:Author>" + autoriXML("b:Author", autori, korporace);
                 result += autoriXML("b:Editor", editori);
 
-                List<Autor> bookAuto = new List<Autor>();
-                bookAuto.AddRange(celek.autori);
-                bookAuto.AddRange(celek.prekladatele);
-                result += autoriXML("b:BookAuthor", bookAuto, celek.korporace);
+                List<Autor> autoriCelku = new List<Autor>();
+                autoriCelku.AddRange(celek.autori);
+                autoriCelku.AddRange(celek.prekladatele);
+                result += autoriXML("b:BookAuthor", autoriCelku, celek.korporace);
                 result += autoriXML("b:BookEditor", celek.editori);
                 result += "</b:Author>";
 
@@ -247,7 +247,7 @@ namespace Citace
 
                 result += "<b:ISBN>" + specialniZnaky(celek.isbn) + "</b:ISBN>" +
                     "<b:ISSN>" + specialniZnaky(celek.issn) + "</b:ISSN>" +
-                    "<b:ExtraIdentifier>" + specialniZnaky(jinyIdenfifikatorCelek()) + "</b:ExtraIdentifier>" +
+                    "<b:ExtraIdentifier>" + specialniZnaky(jinyIdentifikatorCelek()) + "</b:ExtraIdentifier>" +
                     "<b:Volume>" + specialniZnaky(celek.rocnik) + "</b:Volume>" +
                     "<b:Issue>" + specialniZnaky(celek.cislo) + "</b:Issue>" +
                     "<b:YearAccessed>" + specialniZnaky(celek.datumCitovani) + "</b:YearAccessed>" +
@@ -262,7 +262,7 @@ namespace Citace
                     "<b:CollectionNumber>" + specialniZnaky(celek.svazekEdice) + "</b:CollectionNumber>" +
                     "<b:Pages>" + specialniZnaky(strany) + "</b:Pages>" +
                     "<b:NumberOfPages>" + specialniZnaky(celek.pocetStran) + "</b:NumberOfPages>" +
-                    "<b:Frequency>" + specialniZnaky(celek.frekcenceVydavani) + "</b:Frequency>";
+                    "<b:Frequency>" + specialniZnaky(celek.frekvenceVydavani) + "</b:Frequency>";
 
             }
             

@@ -157,19 +157,19 @@ namespace Citace
                 //a zároveò škrtne vybranému - pokud se objeví alespoò jeden zdroj splòující podmínky,
                 //tak škrtnutému také pøipíše prefix 'a'. Pokud dokument neexistuje, exit loop.
 
-                int poslednii = 0;
+                int posledni = 0;
                 int index;
                 for (index = 0; index < dokumenty.Length; index++)
                 {
-                    if (dokumenty[index] != null) poslednii = index;
+                    if (dokumenty[index] != null) posledni = index;
                 }
                 for (index = 0; index < dokumenty.Length; index++)
                 {
                     Dokument dokumentA = dokumenty[index];
-                    if (index <= poslednii)
+                    if (index <= posledni)
                     {
                         int dokumentyStejneAutoriIndex = 0;
-                        for (int j = index + 1; j <= poslednii; j++)
+                        for (int j = index + 1; j <= posledni; j++)
                         {
                             Dokument dokumentB = dokumenty[j];
                             if (dokumentA.kod != dokumentB.kod &&
@@ -319,7 +319,7 @@ namespace Citace
 
         public bool RezimKompatibility(IRibbonControl control)
         {
-            return Globals.ThisAddIn.Application.ActiveDocument.CompatibilityMode < 12;
+            return Globals.ThisAddIn.Application.ActiveDocument.CompatibilityMode < (int)WdCompatibilityMode.wdWord2007;
         }
 
         public bool NovejsiVerze(IRibbonControl control)

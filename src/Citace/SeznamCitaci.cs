@@ -44,13 +44,13 @@ namespace Citace
                             {
                                 XmlNodeList stylyXML = doc.DocumentElement.SelectNodes("/citace/styly/styl");
                                 SeznamStylu stylySeznam = new SeznamStylu();
-                                int io = 0;
+                                int indexStylu = 0;
                                 foreach (XmlNode styl in stylyXML)
                                 {
                                     stylySeznam.pridejStyl(styl.Attributes["nazev"].Value, styl.Attributes["soubor"].Value);
                                     if (styl.Attributes["aktualni"].Value == "1")
-                                        Properties.Settings.Default.vybranyStyl = io;
-                                    io++;
+                                        Properties.Settings.Default.vybranyStyl = indexStylu;
+                                    indexStylu++;
                                 }
                                 stylySeznam.ulozStylyDoSettings();
                             }
@@ -66,18 +66,18 @@ namespace Citace
 
                             XmlNodeList slozkyXML = doc.DocumentElement.SelectNodes("/citace/slozky/slozka");
                             slozky = new Slozka[slozkyXML.Count];
-                            int io2 = 0;
+                            int index = 0;
                             foreach (XmlNode slozkaXML in slozkyXML)
                             {
                                 Slozka slozka = new Slozka();
                                 slozka.kod = slozkaXML.Attributes["kod"].Value;
                                 slozka.nazev = slozkaXML.SelectSingleNode("nazev").InnerText;
-                                slozky[io2++] = slozka;
+                                slozky[index++] = slozka;
                             }
 
                             XmlNodeList dokumentyXML = doc.DocumentElement.SelectNodes("/citace/dokumenty/dokument");
                             dokumenty = new Dokument[dokumentyXML.Count];
-                            io2 = 0;
+                            index = 0;
                             foreach (XmlNode dokumentXML in dokumentyXML)
                             {
                                 Dokument dokument = new Dokument();
@@ -103,7 +103,7 @@ namespace Citace
                                 if (dokumentXML.SelectSingleNode("doi") != null)
                                     dokument.doi = dokumentXML.SelectSingleNode("doi").InnerText;
                                 if (dokumentXML.SelectSingleNode("jiny_identifikator") != null)
-                                    dokument.jinyIdenfifikator = dokumentXML.SelectSingleNode("jiny_identifikator").InnerText;
+                                    dokument.jinyIdentifikator = dokumentXML.SelectSingleNode("jiny_identifikator").InnerText;
                                 if (dokumentXML.SelectSingleNode("url") != null)
                                     dokument.url = dokumentXML.SelectSingleNode("url").InnerText;
                                 if (dokumentXML.SelectSingleNode("datum_citovani") != null)
@@ -166,7 +166,7 @@ namespace Citace
                                 if (dokumentXML.SelectSingleNode("datum_aktualizace") != null)
                                     dokument.datumAktualizace = dokumentXML.SelectSingleNode("datum_aktualizace").InnerText;
                                 if (dokumentXML.SelectSingleNode("frekvence_vydavani") != null)
-                                    dokument.frekcenceVydavani = dokumentXML.SelectSingleNode("frekvence_vydavani").InnerText;
+                                    dokument.frekvenceVydavani = dokumentXML.SelectSingleNode("frekvence_vydavani").InnerText;
                                 if (dokumentXML.SelectSingleNode("autori/autor") != null)
                                     foreach (XmlNode autorXML in dokumentXML.SelectNodes("autori/autor"))
                                         if (autorXML.SelectSingleNode("prijmeni") != null)
@@ -176,16 +176,16 @@ namespace Citace
                                                 autor.jmeno = autorXML.SelectSingleNode("jmeno").InnerText;
                                             if (autorXML.SelectSingleNode("prijmeni") != null)
                                                 autor.prijmeni = autorXML.SelectSingleNode("prijmeni").InnerText;
-                                            int io = 0;
+                                            int role = 0;
                                             if (autorXML.SelectSingleNode("role") != null)
-                                                io = Convert.ToInt16(autorXML.SelectSingleNode("role").InnerText);
-                                            if (io == 0)
+                                                role = Convert.ToInt16(autorXML.SelectSingleNode("role").InnerText);
+                                            if (role == 0)
                                                 dokument.autori.Add(autor);
-                                            else if (io == 1)
+                                            else if (role == 1)
                                                 dokument.editori.Add(autor);
-                                            else if (io == 2)
+                                            else if (role == 2)
                                                 dokument.prekladatele.Add(autor);
-                                            else if (io == 3)
+                                            else if (role == 3)
                                                 dokument.ilustratori.Add(autor);
                                         }
                                 if (dokumentXML.SelectSingleNode("citace") != null)
@@ -213,16 +213,16 @@ namespace Citace
                                                         autor.jmeno = autorXML.SelectSingleNode("jmeno").InnerText;
                                                     if (autorXML.SelectSingleNode("prijmeni") != null)
                                                         autor.prijmeni = autorXML.SelectSingleNode("prijmeni").InnerText;
-                                                    int io = 0;
+                                                    int role = 0;
                                                     if (autorXML.SelectSingleNode("role") != null)
-                                                        io = Convert.ToInt16(autorXML.SelectSingleNode("role").InnerText);
-                                                    if (io == 0)
+                                                        role = Convert.ToInt16(autorXML.SelectSingleNode("role").InnerText);
+                                                    if (role == 0)
                                                         dokument.celek.autori.Add(autor);
-                                                    else if (io == 1)
+                                                    else if (role == 1)
                                                         dokument.celek.editori.Add(autor);
-                                                    else if (io == 2)
+                                                    else if (role == 2)
                                                         dokument.celek.prekladatele.Add(autor);
-                                                    else if (io == 3)
+                                                    else if (role == 3)
                                                         dokument.celek.ilustratori.Add(autor);
                                                 }
                                         if (celekDokumentu.SelectSingleNode("korporace") != null)
@@ -258,7 +258,7 @@ namespace Citace
                                         if (celekDokumentu.SelectSingleNode("issn") != null)
                                             dokument.celek.issn = celekDokumentu.SelectSingleNode("issn").InnerText;
                                         if (celekDokumentu.SelectSingleNode("jiny_identifikator") != null)
-                                            dokument.celek.jinyIdenfifikator = celekDokumentu.SelectSingleNode("jiny_identifikator").InnerText;
+                                            dokument.celek.jinyIdentifikator = celekDokumentu.SelectSingleNode("jiny_identifikator").InnerText;
                                         if (celekDokumentu.SelectSingleNode("url") != null)
                                             dokument.celek.url = celekDokumentu.SelectSingleNode("url").InnerText;
                                         if (celekDokumentu.SelectSingleNode("datum_citovani") != null)
@@ -272,7 +272,7 @@ namespace Citace
                                         if (celekDokumentu.SelectSingleNode("datum_aktualizace") != null)
                                             dokument.celek.datumAktualizace = celekDokumentu.SelectSingleNode("datum_aktualizace").InnerText;
                                         if (celekDokumentu.SelectSingleNode("frekvence_vydavani") != null)
-                                            dokument.celek.frekcenceVydavani = celekDokumentu.SelectSingleNode("frekvence_vydavani").InnerText;
+                                            dokument.celek.frekvenceVydavani = celekDokumentu.SelectSingleNode("frekvence_vydavani").InnerText;
                                         dokument.celek.druh = Int32.Parse(celekDokumentu.Attributes["druh"].Value);
                                     }
                                 }
@@ -288,13 +288,13 @@ namespace Citace
                                     dokument.citaty.Add(citat);
                                 }
 
-                                dokumenty[io2] = dokument;
-                                io2++;
+                                dokumenty[index] = dokument;
+                                index++;
                             }
 
                             XmlNodeList citatyXML2 = doc.DocumentElement.SelectNodes("/citace/citaty/citat");
                             citaty = new Citat[citatyXML2.Count];
-                            io2 = 0;
+                            index = 0;
                             foreach (XmlNode citatXML in citatyXML2)
                             {
                                 Citat citat = new Citat();
@@ -305,7 +305,7 @@ namespace Citace
                                 foreach (Dokument dokument in dokumenty)
                                     if (dokument.kod == citatXML.Attributes["kod"].Value)
                                         citat.dokument = dokument;
-                                citaty[io2++] = citat;
+                                citaty[index++] = citat;
                             }
 
                             // Zrušení citací, které jsou v dokumentu pouze uloženy a pro správné načtení je nutné provést refresh
@@ -348,7 +348,7 @@ namespace Citace
                             aktualizujPole(source, "Author/b:Illustrator/b:NameList", autoriRetezec(citace.ilustratori));
                         aktualizujPole(source, "ISBN", citace.isbn);
                         aktualizujPole(source, "ISSN", citace.issn);
-                        aktualizujPole(source, "ExtraIdentifier", citace.jinyIdenfifikator);
+                        aktualizujPole(source, "ExtraIdentifier", citace.jinyIdentifikator);
                         if (citace.druh == 21)
                             aktualizujPole(source, "Scale", citace.meritko);
                         if (citace.druh == 22)
@@ -394,7 +394,7 @@ namespace Citace
                         aktualizujPole(source, "CollectionTitle", citace.celyNazevEdice());
                         aktualizujPole(source, "CollectionNumber", citace.svazekEdice);
                         aktualizujPole(source, "NumberOfPages", citace.pocetStran);
-                        aktualizujPole(source, "Frequency", citace.frekcenceVydavani);
+                        aktualizujPole(source, "Frequency", citace.frekvenceVydavani);
                     }
                     else
                     {
@@ -405,12 +405,12 @@ namespace Citace
                         if (citace.editori.Count > 0)
                             aktualizujPole(source, "Author/b:Editor/b:NameList", autoriRetezec(citace.editori));
 
-                        List<Autor> auCeku = new List<Autor>();
-                        auCeku.AddRange(citace.celek.autori);
-                        auCeku.AddRange(citace.celek.editori);
-                        auCeku.AddRange(citace.celek.prekladatele);
-                        if (auCeku.Count > 0)
-                            aktualizujPole(source, "Author/b:BookAuthor/b:NameList", autoriRetezec(auCeku));
+                        List<Autor> autoriCelku = new List<Autor>();
+                        autoriCelku.AddRange(citace.celek.autori);
+                        autoriCelku.AddRange(citace.celek.editori);
+                        autoriCelku.AddRange(citace.celek.prekladatele);
+                        if (autoriCelku.Count > 0)
+                            aktualizujPole(source, "Author/b:BookAuthor/b:NameList", autoriRetezec(autoriCelku));
                         if (citace.celek.korporace != null && citace.celek.korporace != "")
                             aktualizujPole(source, "Author/b:BookAuthor/b:Corporate", citace.celek.korporace);
                         if (citace.celek.druh == 3 || citace.celek.druh == 8)
@@ -423,7 +423,7 @@ namespace Citace
                             aktualizujPole(source, "BookTitle", citace.celek.celyNazev());
                         aktualizujPole(source, "ISBN", citace.celek.isbn);
                         aktualizujPole(source, "ISSN", citace.celek.issn);
-                        aktualizujPole(source, "ExtraIdentifier", citace.jinyIdenfifikatorCelek());
+                        aktualizujPole(source, "ExtraIdentifier", citace.jinyIdentifikatorCelek());
                         aktualizujPole(source, "Volume", citace.celek.rocnik);
                         aktualizujPole(source, "Issue", citace.celek.cislo);
                         aktualizujPole(source, "YearAccessed", citace.celek.datumCitovani);
@@ -438,7 +438,7 @@ namespace Citace
                         aktualizujPole(source, "CollectionNumber", citace.celek.svazekEdice);
                         aktualizujPole(source, "Pages", citace.strany);
                         aktualizujPole(source, "NumberOfPages", citace.celek.pocetStran);
-                        aktualizujPole(source, "Frequency", citace.celek.frekcenceVydavani);
+                        aktualizujPole(source, "Frequency", citace.celek.frekvenceVydavani);
                     }
 
                     aktualizujPole(source, "Title", citace.celyNazev());

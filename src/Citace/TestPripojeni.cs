@@ -21,7 +21,7 @@ namespace Citace
             {
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://ribbon-service.example/ribbon?verze="+verze+"&uzivatel="+Properties.Settings.Default.kodUzivatele1+"&office="+ verzeWordu + "&officeBit="+getBituWord()+"&system="+Environment.OSVersion.ToString() + "&systemBit="+getBituSystem()+"&" +parametry);
-				((HttpWebResponse)request.GetResponse()).Close();
+				request.GetResponse().Close();
 				return true;
                 
 			}
@@ -39,7 +39,7 @@ namespace Citace
             {
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://ribbon-service.example/ribbon?" + parametry + "&verze=" + verze + "&uzivatel=" + Properties.Settings.Default.kodUzivatele1+"&office=" + verzeWordu + "&officeBit=" + getBituWord() + "&system=" + Environment.OSVersion.ToString() + "&systemBit=" + getBituSystem());
-                ((HttpWebResponse)request.GetResponse()).Close();
+                request.GetResponse().Close();
             }
             catch (Exception ex)
             {
@@ -104,39 +104,39 @@ namespace Citace
 		public String getWindowsVerze()
 		{
 			System.OperatingSystem os = System.Environment.OSVersion;
-			System.Version serviceManagerVersion = os.Version;
+			System.Version verzeSystemu = os.Version;
 			int build = os.Version.Build;
 
 			String verzeWindows = "";
 
 			if (os.Platform == PlatformID.Win32NT)
 			{
-				switch (serviceManagerVersion.Major)
+				switch (verzeSystemu.Major)
 				{
 					case 5:
-						if (serviceManagerVersion.Minor == 0)
+						if (verzeSystemu.Minor == 0)
 							verzeWindows = "2000";
-						else if (serviceManagerVersion.Minor == 1)
+						else if (verzeSystemu.Minor == 1)
 							verzeWindows = "XP";
-						else if (serviceManagerVersion.Minor == 2)
+						else if (verzeSystemu.Minor == 2)
 							verzeWindows = "Server 2003";
 						else
 							verzeWindows = Environment.OSVersion.ToString();
 						break;
 					case 6:
-						if (serviceManagerVersion.Minor == 0)
+						if (verzeSystemu.Minor == 0)
 							verzeWindows = "Vista";
-						else if (serviceManagerVersion.Minor == 1)
+						else if (verzeSystemu.Minor == 1)
 							verzeWindows = "7";
-						else if (serviceManagerVersion.Minor == 2)
+						else if (verzeSystemu.Minor == 2)
                             verzeWindows = "8";
-                        else if (serviceManagerVersion.Minor == 3)
+                        else if (verzeSystemu.Minor == 3)
                             verzeWindows = "8.1";
                         else
 							verzeWindows = Environment.OSVersion.ToString();
 						break;
                     case 10:
-                        if(serviceManagerVersion.Minor == 0)
+                        if(verzeSystemu.Minor == 0)
                         {
                             verzeWindows = build >= 22000 ? "11" : "10";
                         }
@@ -176,19 +176,19 @@ namespace Citace
 
 		public String textAktualizace()
 		{
-			String ve = "";
+			String text = "";
 			if (Properties.Settings.Default.aktualniVerze != "")
 				try
 				{
 					if (new Version(Properties.Settings.Default.aktualniVerze) > new Version(verze))
-						ve = "(nová verze " + Properties.Settings.Default.aktualniVerze + " je k dispozici)";
+						text = "(nová verze " + Properties.Settings.Default.aktualniVerze + " je k dispozici)";
 					else
-						ve = "(aktuální verze)";
+						text = "(aktuální verze)";
 				}
 				catch (Exception ex)
 				{
 				}
-			return ve;
+			return text;
 		}
 		
 	}
