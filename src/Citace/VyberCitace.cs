@@ -18,11 +18,9 @@ namespace Citace
             textBoxHledat.Select();
         }
 
-        public VyberCitace( object seznam )
+        public VyberCitace( SeznamCitaci seznam )
         {
-            this.seznam = new SeznamCitaci();
-            this.dataTable = new DataTable();
-            this.seznam = (SeznamCitaci) seznam;
+            this.seznam = seznam;
       
             this.dataTable.Columns.Add( "Druh", typeof( string ) );
             this.dataTable.Columns.Add( "Autor", typeof( string ) );
@@ -135,11 +133,11 @@ namespace Citace
 
                 try
                 {
-                    SeznamStylu ss = new SeznamStylu();
-                    ss.nactiStylyZeSettings();
+                    SeznamStylu seznamStylu = new SeznamStylu();
+                    seznamStylu.nactiStylyZeSettings();
 
                     //vkládání citací jako poznámek pod čarou
-                    if ( System.Text.RegularExpressions.Regex.Match( ss.urlStylu( Properties.Settings.Default.vybranyStyl ), "^.+-poznamky-.*lantenia$" ).Success )
+                    if ( System.Text.RegularExpressions.Regex.Match( seznamStylu.urlStylu( Properties.Settings.Default.vybranyStyl ), "^.+-poznamky-.*lantenia$" ).Success )
                     {
                         selection = Globals.ThisAddIn.Application.ActiveDocument.Footnotes.Add( selection, Type.Missing, "" ).Range;
                     }
@@ -148,7 +146,7 @@ namespace Citace
                     bool insertIntoCitation = false;
                     foreach ( Microsoft.Office.Interop.Word.Field f in selection.Paragraphs.First.Range.Fields )
                     {
-                        if ( f.Type.ToString() == "wdFieldCitation" &&
+                        if ( f.Type == Microsoft.Office.Interop.Word.WdFieldType.wdFieldCitation &&
                             f.Code.FormattedText.Start < Globals.ThisAddIn.Application.Selection.Start &&
                             Globals.ThisAddIn.Application.Selection.Start <= ( f.Code.FormattedText.End + f.Result.Text.Length ) )
                         {
@@ -183,7 +181,7 @@ namespace Citace
 
         }
 
-        private void textBoxHledat_TextChanged(object sender, KeyEventArgs e)
+        private void textBoxHledat_KeyUp(object sender, KeyEventArgs e)
         {
             int i = -1;
 
@@ -214,7 +212,6 @@ namespace Citace
         {
             this.dataTable.Clear();
 
-            TextBox textBox = this.textBoxHledat;
             int i = 0;
 
             //výpis dokumentů
@@ -224,11 +221,11 @@ namespace Citace
                 if ( this.slozkaComboBox.SelectedIndex == 0 || d.kodySlozek.Contains( this.seznam.slozky[this.slozkaComboBox.SelectedIndex - 1].kod ) )
                 { //nejprve složka
 
-                    if ( textBox.Text == "" ||
-                        d.nazev.ToLower().Contains( textBox.Text.ToLower() ) ||
-                        d.jmenaAutoru.ToLower().Contains( textBox.Text.ToLower() ) ||
-                        d.rokVydani.ToLower().Contains( textBox.Text.ToLower() ) ||
-                        d.getDruhCesky().ToLower().Contains( textBox.Text.ToLower() ) )
+                    if ( textBoxHledat.Text == "" ||
+                        d.nazev.ToLower().Contains( textBoxHledat.Text.ToLower() ) ||
+                        d.jmenaAutoru.ToLower().Contains( textBoxHledat.Text.ToLower() ) ||
+                        d.rokVydani.ToLower().Contains( textBoxHledat.Text.ToLower() ) ||
+                        d.getDruhCesky().ToLower().Contains( textBoxHledat.Text.ToLower() ) )
                     {
                         //pouze nesmazané a nesoukromé (pokud nejsou vlastní)
                         if ( d.zobrazit() )

@@ -62,7 +62,7 @@ namespace Citace
             this.textBoxHledat.Name = "textBoxHledat";
             this.textBoxHledat.Size = new System.Drawing.Size(185, 20);
             this.textBoxHledat.TabIndex = 2;
-            this.textBoxHledat.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxHledat_TextChanged);
+            this.textBoxHledat.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxHledat_KeyUp);
             // 
             // label1
             // 

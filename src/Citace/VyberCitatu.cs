@@ -15,9 +15,9 @@ namespace Citace
         private Dokument aktivniDokument;
         private DataTable dataTable = new DataTable();
 
-        public VyberCitatu(object seznam)
+        public VyberCitatu(SeznamCitaci seznam)
         {
-            this.seznam = (SeznamCitaci)seznam;
+            this.seznam = seznam;
 
             dataTable.Columns.Add("Druh", typeof(System.String));
             dataTable.Columns.Add("Autor", typeof(System.String));
@@ -110,10 +110,9 @@ namespace Citace
 
                     range.Text = WebUtility.HtmlDecode("&bdquo;") + citat.text + WebUtility.HtmlDecode("&ldquo;");
                     range.Font.Italic = 1;
-                    Range range1 = range;
                     object unit = WdUnits.wdCharacter;
                     object count = range.End - range.Start;
-                    range1.MoveStart(ref unit, ref count);
+                    range.MoveStart(ref unit, ref count);
 
                     //Pokud se pouziva poznamkovy pod carou, presune text do poznamky pod carou
                     SeznamStylu seznamStylu = new SeznamStylu();
@@ -133,13 +132,13 @@ namespace Citace
                     //Vlozeni strany citatu
                     if (citat.strana != null && citat.strana != "")
                     {
-                        string stranaCitatu = field.Code.Text;
-                        stranaCitatu = stranaCitatu.Replace(" \\* MERGEFORMAT", "").Trim();
+                        string kodPole = field.Code.Text;
+                        kodPole = kodPole.Replace(" \\* MERGEFORMAT", "").Trim();
                         field.Delete();
                         Globals.ThisAddIn.Application.ActiveDocument.Fields.Add(
                             range,
                             WdFieldType.wdFieldEmpty,
-                            stranaCitatu + " \\p " + citat.strana,
+                            kodPole + " \\p " + citat.strana,
                             false);
                     }
 
@@ -149,7 +148,7 @@ namespace Citace
             }
         }
 
-        private void textBoxHledat_TextChanged(object sender, KeyEventArgs e)
+        private void textBoxHledat_KeyUp(object sender, KeyEventArgs e)
         {
             int vybrany = -1;
             if (dataGridView1.SelectedRows.Count > 0)
@@ -213,7 +212,6 @@ namespace Citace
             aktivniDokument = null;
             dataTable.Clear();         
 
-            TextBox textBoxHledat = this.textBoxHledat;
             int index = 0;
             foreach (Dokument dokument in seznam.dokumenty)
             {
