@@ -119,7 +119,7 @@ namespace Citace
                 }
             }
 
-            //U stylù ISO 690 CSN se automaticky nastavuje pøípona rokù vydání u stejných autorù
+            //U stylů ISO 690 CSN se automaticky nastavuje přípona roků vydání u stejných autorů
             if (seznamStylu.styly[Properties.Settings.Default.vybranyStyl].soubor == "csn-iso-690-lantenia")
             {
                 Dokument[] dokumenty = new Dokument[999];
@@ -131,7 +131,7 @@ namespace Citace
                         if (source["Year"] != null &&
                             source["Author/b:Author/b:NameList"] != null)
                         {
-                            //Smaže pøíponu dle apod.
+                            //Smaže příponu dle apod.
                             if (Regex.IsMatch(source["Year"], @"^\d\d\d\d[a-z]$"))
                             {
                                 source["Year"] = source["Year"].Substring(0, 4);
@@ -149,13 +149,13 @@ namespace Citace
                     catch (System.Runtime.InteropServices.COMException) { }
                 }
 
-                //Pøiøadí roky vydání + prefixy
-                //v dokumenty[] uchovány serazeny dle pøidávání do seznamu zdrojù bibliografie
+                //Přiřadí roky vydání + prefixy
+                //v dokumenty[] uchovány serazeny dle přidávání do seznamu zdrojů bibliografie
                 //Logika: Cyklem procházím dokumenty podle indexu; pokud dokument s daným indexem existuje,
                 //vyberu ho a porovnám se všemi následujícími, pokud zdroj stejného autora jako byl vybraný
-                //(pokud i stejný rok, zvýší jeho rok o prefix - logika vytvoøení prefixu: 97 = 'a', 98 = 'b' ...), 
-                //a zároveò škrtne vybranému - pokud se objeví alespoò jeden zdroj splòující podmínky,
-                //tak škrtnutému také pøipíše prefix 'a'. Pokud dokument neexistuje, exit loop.
+                //(pokud i stejný rok, zvýší jeho rok o prefix - logika vytvoření prefixu: 97 = 'a', 98 = 'b' ...), 
+                //a zároveň škrtne vybranému - pokud se objeví alespoň jeden zdroj splňující podmínky,
+                //tak škrtnutému také připíše prefix 'a'. Pokud dokument neexistuje, exit loop.
 
                 int posledni = 0;
                 int index;
